@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class ParticleEmitterScript : MonoBehaviour {
+
+	// Use this for initialization
+	void Awake () {
+		// Stopped and hidden until emit; Update hides it again once playback ends.
+		particleSystem.Stop();
+		gameObject.SetActive(false);
+	}
+	
+	void Start () {
+	}
+
+	void Update () {
+		if (particleSystem.isStopped) {
+			gameObject.SetActive(false);
+		}
+	}
+
+	public void emit(float xSpawnDesign, float ySpawnDesign) {
+		transform.position = MyUtils.getWorldPoint(xSpawnDesign, ySpawnDesign);
+		gameObject.SetActive(true);
+		particleSystem.Play();
+	}
+}

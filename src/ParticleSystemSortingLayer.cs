@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ParticleSystemSortingLayer : MonoBehaviour {
+	public string layerName = "Particles";
+
+	void Start () {
+		// Sets a sorting layer so particles draw in the chosen order among sprites.
+		particleSystem.renderer.sortingLayerName = layerName;
+	}
+}
