@@ -168,7 +168,7 @@ public class FoodArrayScript : MonoBehaviour {
 						food.spawnFloatingScore();
 						mSoundManagerScript.play(SoundManagerScript.Sounds.PENALTY);
 					}
-					else if (food.getFoodType() == FoodScript.FoodType.BANANA_BRUSHED)
+					else if (food.getFoodType() == FoodScript.FoodType.BANANA_GREEN)
 					{
 						mSoundManagerScript.play(SoundManagerScript.Sounds.PENALTY);
 					}
