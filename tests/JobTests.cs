@@ -81,6 +81,7 @@ public class JobTests : GameTest {
 
 		Program.Start();
 		Assert.Equal("sound_off", SpriteOf("SoundBtn"));
+		Assert.DoesNotContain("play music", Printed());
 		Do("click 360 640");
 		Click(Foods()[0].gameObject);
 		Do("key escape", "click 110 150");
