@@ -20,13 +20,13 @@ public class BackgroundMusicScript : MonoBehaviour {
 		// Starts only while Global.soundIsOn; pause below ignores the flag.
 		if (Global.soundIsOn)
 		{
-			audio.Play ();		
+			GetComponent<AudioSource>().Play ();		
 		}
 	}
 
 	public void pause()
 	{
-		audio.Pause();		
+		GetComponent<AudioSource>().Pause();		
 	}
 
 

@@ -141,10 +141,10 @@ public class FoodScript : MonoBehaviour {
 		// same space.
 		Vector2 aspectRatioMouse = (Vector2)Camera.main.ScreenToWorldPoint(mousePosition);
 
-		float left = renderer.bounds.min.x;
-		float right = renderer.bounds.max.x;
-		float top = renderer.bounds.max.y;
-		float bottom = renderer.bounds.min.y;
+		float left = GetComponent<Renderer>().bounds.min.x;
+		float right = GetComponent<Renderer>().bounds.max.x;
+		float top = GetComponent<Renderer>().bounds.max.y;
+		float bottom = GetComponent<Renderer>().bounds.min.y;
 
 		return (aspectRatioMouse.x >= left && aspectRatioMouse.x <= right &&
 		        aspectRatioMouse.y >= bottom && aspectRatioMouse.y <= top);

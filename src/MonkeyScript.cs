@@ -31,12 +31,13 @@ public class MonkeyScript : MonoBehaviour {
 		transform.localScale = newScale;
 
 		moving = false;
-		gameObject.SetActive(false);
 
 		// Top of the design screen in world units; used for the off-screen test.
 		topOfScreenInWorld = MyUtils.getWorldPoint(0, Global.DESIGN_SCREEN_HEIGHT).y;
-		// Measured after the scale is set, so the height is in scaled world units.
-		monkeyHeightWorld = renderer.bounds.max.y - renderer.bounds.min.y;
+		// Measured after the scale is set, so the height is in scaled world units, and before the
+		// object is deactivated, as an inactive renderer has empty bounds.
+		monkeyHeightWorld = GetComponent<Renderer>().bounds.max.y - GetComponent<Renderer>().bounds.min.y;
+		gameObject.SetActive(false);
 
 		// Alpha per second; 1 / 0.5 = 2, so full alpha fades out in half a second.
 		alphaRate = 1.0f / fadeOutTime;
@@ -56,11 +57,11 @@ public class MonkeyScript : MonoBehaviour {
 			transform.position = new Vector3(transform.position.x, newWorldPointY, transform.position.z);
 
 			if (solidTimer <= 0) {
-				Color currentColor = renderer.material.color;
+				Color currentColor = GetComponent<Renderer>().material.color;
 				float deltaAlpha = alphaRate * Time.deltaTime;
 				float newAlpha = currentColor.a - deltaAlpha;
 				Color newColor = new Color(currentColor.r, currentColor.g, currentColor.b, newAlpha);
-				renderer.material.color = newColor;
+				GetComponent<Renderer>().material.color = newColor;
 			}
 			else {
 				solidTimer -= Time.deltaTime;
@@ -69,7 +70,7 @@ public class MonkeyScript : MonoBehaviour {
 			// The position is the sprite centre, so half the height is added before it counts as
 			// fully gone.
 			bool isOffTopOfScreen = transform.position.y >= topOfScreenInWorld + (monkeyHeightWorld / 2f);
-			bool isInvisible = renderer.material.color.a <= 0f;
+			bool isInvisible = GetComponent<Renderer>().material.color.a <= 0f;
 			if (isOffTopOfScreen || isInvisible) {
 				moving = false;
 				gameObject.SetActive(false);
@@ -88,8 +89,8 @@ public class MonkeyScript : MonoBehaviour {
 
 	public void spawn(int frameIndex, float xInDesignCoords, float yInDesignCoords) {
 		// Alpha is reset to 1 because a reused object keeps the faded colour it had before.
-		Color c = renderer.material.color;
-		renderer.material.color = new Color(c.r, c.g, c.b, 1f);
+		Color c = GetComponent<Renderer>().material.color;
+		GetComponent<Renderer>().material.color = new Color(c.r, c.g, c.b, 1f);
 		solidTimer = opaqueTime;
 		
 		xDesign = xInDesignCoords;

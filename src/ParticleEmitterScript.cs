@@ -5,7 +5,7 @@ public class ParticleEmitterScript : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		// Stopped and hidden until emit; Update hides it again once playback ends.
-		particleSystem.Stop();
+		GetComponent<ParticleSystem>().Stop();
 		gameObject.SetActive(false);
 	}
 	
@@ -13,7 +13,7 @@ public class ParticleEmitterScript : MonoBehaviour {
 	}
 
 	void Update () {
-		if (particleSystem.isStopped) {
+		if (GetComponent<ParticleSystem>().isStopped) {
 			gameObject.SetActive(false);
 		}
 	}
@@ -21,6 +21,6 @@ public class ParticleEmitterScript : MonoBehaviour {
 	public void emit(float xSpawnDesign, float ySpawnDesign) {
 		transform.position = MyUtils.getWorldPoint(xSpawnDesign, ySpawnDesign);
 		gameObject.SetActive(true);
-		particleSystem.Play();
+		GetComponent<ParticleSystem>().Play();
 	}
 }

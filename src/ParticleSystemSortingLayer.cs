@@ -5,6 +5,6 @@ public class ParticleSystemSortingLayer : MonoBehaviour {
 
 	void Start () {
 		// Sets a sorting layer so particles draw in the chosen order among sprites.
-		particleSystem.renderer.sortingLayerName = layerName;
+		GetComponent<Renderer>().sortingLayerName = layerName;
 	}
 }

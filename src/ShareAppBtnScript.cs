@@ -33,8 +33,8 @@ public class ShareAppBtnScript : MonoBehaviour {
 
 		string body = "http://play.google.com/store/apps/details?id=com.solvavo.ripebanana";
 
-		AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");
-		AndroidJavaObject intentObject = new AndroidJavaObject("android.content.Intent");
+		using AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");
+		using AndroidJavaObject intentObject = new AndroidJavaObject("android.content.Intent");
 		
 		// Each Intent setter returns the intent, so Call is typed to AndroidJavaObject.
 		intentObject.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string>("ACTION_SEND"));
@@ -42,8 +42,8 @@ public class ShareAppBtnScript : MonoBehaviour {
 		intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), subject);
 		intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), body);
 		
-		AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-		AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
+		using AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+		using AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
 		currentActivity.Call ("startActivity", intentObject);
 	}
 }

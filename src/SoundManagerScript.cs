@@ -25,8 +25,8 @@ public class SoundManagerScript : MonoBehaviour {
 		if (Global.soundIsOn) {
 			// The enum value is used as the index into mSounds, so the clip order must follow
 			// Sounds.
-			audio.clip = mSounds[(int) s];
-			audio.Play();
+			GetComponent<AudioSource>().clip = mSounds[(int) s];
+			GetComponent<AudioSource>().Play();
 		}
 	}
 }

@@ -157,7 +157,7 @@ namespace UnityEngine {
 	/// The Android bridge. A static field reads as its qualified name; a call with a result is
 	/// recorded on the object, and one without is printed with its arguments as they were set.
 	/// </summary>
-	public class AndroidJavaObject {
+	public class AndroidJavaObject : IDisposable {
 		readonly string className;
 		readonly List<string> calls = new List<string>();
 
@@ -182,6 +182,12 @@ namespace UnityEngine {
 
 		public override string ToString() {
 			return className + "[" + string.Join(", ", calls) + "]";
+		}
+
+		/// <summary>
+		/// No Java reference is held here, so there is nothing to release.
+		/// </summary>
+		public void Dispose() {
 		}
 	}
 

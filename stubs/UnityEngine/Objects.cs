@@ -110,18 +110,6 @@ namespace UnityEngine {
 			get { return gameObject.transform; }
 		}
 
-		public AudioSource audio {
-			get { return GetComponent<AudioSource>(); }
-		}
-
-		public Renderer renderer {
-			get { return GetComponent<Renderer>(); }
-		}
-
-		public ParticleSystem particleSystem {
-			get { return GetComponent<ParticleSystem>(); }
-		}
-
 		public T GetComponent<T>() {
 			return gameObject.GetComponent<T>();
 		}
