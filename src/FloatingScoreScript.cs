@@ -32,8 +32,8 @@ public class FloatingScoreScript : MonoBehaviour {
 		gameObject.SetActive (false);
 		
 		yToKillWorld = MyUtils.getWorldPoint (0f, 1600f).y;
-		// At 2.0 per second, alpha drops from 1 to 0 in 0.5 s.
-		alphaRate = 2.0f;
+		// At 1 / 0.5 = 2 per second, alpha drops from 1 to 0 in fadeOutTime.
+		alphaRate = 1.0f / fadeOutTime;
 		
 		mGreen = new Color((42.0f / 255.0f), 1.0f, (128.0f / 255.0f), 1.0f);
 		mPink = new Color(1.0f, (97.0f / 255.0f), (171.0f / 255.0f), 1.0f);

@@ -13,8 +13,8 @@ public class FoodArrayScript : MonoBehaviour {
 	// food element dimensions
 	const float imgWidth = 162;
 	const float imgHeight = 173;
-	float elementWidth = 162;
-	float elementHeight = 173;
+	float elementWidth = imgWidth;
+	float elementHeight = imgHeight;
 
 	// gap between neighbouring elements
 	float horizontalGap = 16;
@@ -68,7 +68,7 @@ public class FoodArrayScript : MonoBehaviour {
 		
 		float gridWidth = (numCols * elementWidth) + ((numCols-1) * horizontalGap);
 		// Centres the grid across 720 design units: 5 * 134 = 670, so gridLeftX = 25.
-		gridLeftX = (720 - gridWidth) / 2;
+		gridLeftX = (Global.DESIGN_SCREEN_WIDTH - gridWidth) / 2;
 
 		
 		// create
@@ -145,26 +145,26 @@ public class FoodArrayScript : MonoBehaviour {
 					{
 						// Time changes per type: brown -5, lemon -3, spotted -2, pizza +2; other
 						// types change neither score nor time.
-						mGameManagerScript.timeLeft += -5;
+						mGameManagerScript.timeLeft += Global.BROWN_BANANA_TIME_CHANGE;
 						food.spawnFloatingScore();
 						mSoundManagerScript.play(SoundManagerScript.Sounds.PENALTY);
 					}
 					else if (food.getFoodType() == FoodScript.FoodType.LEMON)
 					{
-						mGameManagerScript.timeLeft += -3;
+						mGameManagerScript.timeLeft += Global.LEMON_TIME_CHANGE;
 						food.spawnFloatingScore();
 						mSoundManagerScript.play(SoundManagerScript.Sounds.PENALTY);
 					}
 					else if (food.getFoodType() == FoodScript.FoodType.PIZZA)
 					{
-						mGameManagerScript.timeLeft += 2;
+						mGameManagerScript.timeLeft += Global.PIZZA_TIME_CHANGE;
 						food.spawnFloatingScore();
 						food.spawnParticles(true);
 						mSoundManagerScript.play(SoundManagerScript.Sounds.PIZZA);
 					}
 					else if (food.getFoodType() == FoodScript.FoodType.BANANA_SPOTTED)
 					{
-						mGameManagerScript.timeLeft += -2;
+						mGameManagerScript.timeLeft += Global.SPOTTED_BANANA_TIME_CHANGE;
 						food.spawnFloatingScore();
 						mSoundManagerScript.play(SoundManagerScript.Sounds.PENALTY);
 					}

@@ -26,7 +26,7 @@ public class GameOverScoreScript : MonoBehaviour
             Global.bestScore = Global.score;
             // Only the saved key "best score" persists between runs; Global.bestScore alone is
             // lost when the game closes.
-            PlayerPrefs.SetInt("best score", Global.score);
+            PlayerPrefs.SetInt(Global.BEST_SCORE_PREFS_KEY, Global.score);
         }
         // testJapanese forces the Japanese labels on any system language.
         if (Application.systemLanguage == SystemLanguage.Japanese || testJapanese)

@@ -29,15 +29,14 @@ public class SoundButtonScript : MonoBehaviour {
 		if (Global.soundIsOn) {
 			Debug.Log("turning sound off");
 			Global.soundIsOn = false;
-			// The key literal matches SOUND_IS_ON_PREFS_KEY; both must stay the same.
-			PlayerPrefs.SetInt("sound is on", 0);
+			PlayerPrefs.SetInt(Global.SOUND_IS_ON_PREFS_KEY, 0);
 			gameObject.GetComponent<SpriteRenderer>().sprite = offButton;
 			bgMusicScript.pause();
 		}
 		else {
 			Debug.Log("turning sound on");
 			Global.soundIsOn = true;
-			PlayerPrefs.SetInt("sound is on", 1);
+			PlayerPrefs.SetInt(Global.SOUND_IS_ON_PREFS_KEY, 1);
 			gameObject.GetComponent<SpriteRenderer>().sprite = onButton;
 			bgMusicScript.play();
 		}
