@@ -34,8 +34,8 @@ public class ExitAppScript : MonoBehaviour {
 	void dispose()
 	{
 		GameObject ads = GameObject.Find ("Ads");
-		AdmobAds adAdmobAds = ads.GetComponent<AdmobAds>();
-		adAdmobAds.destroyAds();
+		AdmobAds adsScript = ads.GetComponent<AdmobAds>();
+		adsScript.destroyAds();
 	}
 
 

@@ -139,15 +139,15 @@ public class FoodScript : MonoBehaviour {
 
 		// Screen pixels are turned into world units so they compare with renderer bounds in the
 		// same space.
-		Vector2 aspectRatioMouse = (Vector2)Camera.main.ScreenToWorldPoint(mousePosition);
+		Vector2 mouseWorld = Camera.main.ScreenToWorldPoint(mousePosition);
 
 		float left = GetComponent<Renderer>().bounds.min.x;
 		float right = GetComponent<Renderer>().bounds.max.x;
 		float top = GetComponent<Renderer>().bounds.max.y;
 		float bottom = GetComponent<Renderer>().bounds.min.y;
 
-		return (aspectRatioMouse.x >= left && aspectRatioMouse.x <= right &&
-		        aspectRatioMouse.y >= bottom && aspectRatioMouse.y <= top);
+		return (mouseWorld.x >= left && mouseWorld.x <= right &&
+		        mouseWorld.y >= bottom && mouseWorld.y <= top);
 	}
 
 	public void setFoodType(FoodType pFoodType) {

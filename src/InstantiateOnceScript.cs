@@ -16,8 +16,8 @@ public class InstantiateOnceScript : MonoBehaviour {
 		}
 
 		if (GameObject.Find("SoundManager") == null) {
-			GameObject soundObect = (GameObject) Instantiate(soundManagerPrefab);
-			soundObect.name = "SoundManager";
+			GameObject soundObject = (GameObject) Instantiate(soundManagerPrefab);
+			soundObject.name = "SoundManager";
 		}
 
 		if (GameObject.Find("BackgroundMusic") == null) {
