@@ -125,8 +125,7 @@ public class FloatingScoreScript : MonoBehaviour {
 			
 			Text text = score.GetComponent<Text>();
 			text.color = mGreen;
-			string str = "+" + numToDisplay;
-			text.text = str;
+			text.text = "+" + numToDisplay;
 		}
 		else
 		{
@@ -135,23 +134,20 @@ public class FloatingScoreScript : MonoBehaviour {
 			clockImage.SetActive (true);
 			
 			// setup text
-			string txt = string.Empty;
 			// ToString already adds the minus sign; zero takes the green branch and shows "+0".
 			if (numToDisplay < 0)
 			{
 				// show a pink text -- no need to append negative sign
 				Text text = score.GetComponent<Text>();
 				text.color = mPink;
-				txt = numToDisplay.ToString ();
-				text.text = txt;
+				text.text = numToDisplay.ToString ();
 			}
 			else
 			{
 				// show a green text -- must append positive sign
 				Text text = score.GetComponent<Text>();
 				text.color = mGreen;
-				txt = "+" + numToDisplay;
-				text.text = txt;
+				text.text = "+" + numToDisplay;
 			}
 		}
 		

@@ -258,8 +258,7 @@ public class FoodArrayScript : MonoBehaviour {
 		}
 
 		// Uniform in [min, max); for example, 2 + 0.5 * (6 - 2) = 4 s.
-		float rand = min + ((float) mRand.NextDouble() * (max - min));
-		spawnTimer = rand;
+		spawnTimer = min + ((float) mRand.NextDouble() * (max - min));
 	}
 
 

@@ -51,8 +51,7 @@ public class FoodScript : MonoBehaviour {
 		foodSprites = Resources.LoadAll<Sprite>("food");
 		setFoodType(FoodType.BANANA_GREEN);
 
-		Vector3 newScale = new Vector3(spriteScale, spriteScale, 1f);
-		transform.localScale = newScale;
+		transform.localScale = new Vector3(spriteScale, spriteScale, 1f);
 
 		evolving = false;
 		// Starts inactive, so the item only shows once startEvolving is called.

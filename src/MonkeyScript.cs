@@ -27,8 +27,7 @@ public class MonkeyScript : MonoBehaviour {
 		monkeySprites = Resources.LoadAll<Sprite>("monkeys");
 		setFrameIndex(0);
 
-		Vector3 newScale = new Vector3(spriteScale, spriteScale, 1f);
-		transform.localScale = newScale;
+		transform.localScale = new Vector3(spriteScale, spriteScale, 1f);
 
 		moving = false;
 
